@@ -1,0 +1,22 @@
+using ZalteDor;
+
+/// <summary>
+/// Thin static pass-throughs to JuiceGameCenter.
+/// </summary>
+public sealed class GameCenter : Essential<GameCenter>
+{
+	public static void SendScore(long score, ILeaderboardScoreCallback authorized)
+	{
+		JuiceGameCenter.SendScore(score, authorized);
+	}
+
+	public static void Show()
+	{
+		JuiceGameCenter.Show();
+	}
+
+	public static void RegisterScore(string ID, ILeaderboardScoreCallback callback)
+	{
+		JuiceGameCenter.RegisterScore(ID, callback);
+	}
+}
