@@ -1,0 +1,5 @@
+public interface ILeaderboardScoreCallback
+{
+	void OnLeaderboardReady();
+	void OnScoreLoaded(ScoreDetails details);
+}

@@ -1,0 +1,4 @@
+public interface IStoreInitializationCallback
+{
+	void OnStoreInitialized();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The player's score on a leaderboard.
+/// </summary>
+public struct ScoreDetails
+{
+	public long score;
+}

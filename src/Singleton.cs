@@ -1,0 +1,14 @@
+/// <summary>
+/// i is the live instance, set in Awake.
+/// </summary>
+public abstract class Singleton<T> : Neuron where T : Singleton<T>
+{
+	public static T i;
+
+	protected override void Awake()
+	{
+		base.Awake();
+
+		i = (T)this;
+	}
+}

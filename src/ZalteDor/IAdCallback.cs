@@ -1,0 +1,6 @@
+namespace ZalteDor
+{
+	public interface IAdCallback
+	{
+	}
+}

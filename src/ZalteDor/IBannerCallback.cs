@@ -1,0 +1,8 @@
+namespace ZalteDor
+{
+	public interface IBannerCallback : IAdCallback
+	{
+		void OnBannerLoaded(float height);
+		void OnBannerNotLoaded();
+	}
+}

@@ -1,0 +1,7 @@
+namespace ZalteDor
+{
+	public interface IGDPRCallback
+	{
+		void OnConsentChanged(bool consent);
+	}
+}

@@ -1,0 +1,8 @@
+namespace ZalteDor
+{
+	public interface IInterstitialCallback : IAdCallback
+	{
+		void OnInterstitialLoaded();
+		void OnInterstitialNotLoaded();
+	}
+}

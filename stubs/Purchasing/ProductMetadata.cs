@@ -1,0 +1,8 @@
+// Stand-in for Unity IAP's ProductMetadata.
+namespace UnityEngine.Purchasing
+{
+	public sealed class ProductMetadata
+	{
+		public string localizedPriceString = "";
+	}
+}

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine's Vector2.
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x, y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
+
+		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+	}
+}
