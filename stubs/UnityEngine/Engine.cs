@@ -61,7 +61,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>A stand-in's answer, on the next frame.</summary>
-		internal static void Later(Action answer) => Schedule(0f, null, answer, null);
+		internal static void Later(Action answer) => Schedule(STEP, null, answer, null);
 
 		internal static void Schedule(float delay, MonoBehaviour owner, Action run, string name) =>
 			jobs.Add(new Job { due = Time.unscaledTime + delay, owner = owner, run = run, name = name });
@@ -71,7 +71,7 @@ namespace UnityEngine
 		internal static void Step(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine.MoveNext())
-				Schedule((routine.Current as WaitForSeconds)?.seconds ?? 0f, owner, () => Step(owner, routine), null);
+				Schedule((routine.Current as WaitForSeconds)?.seconds ?? STEP, owner, () => Step(owner, routine), null);
 		}
 	}
 }

@@ -40,20 +40,25 @@ namespace UnityEngine
 			public long value { get; set; }
 		}
 
-		private static readonly Dictionary<string, long> best = new Dictionary<string, long>();
+		/// <summary>The boards asked for or reported to, each with the player's best score, if any.</summary>
+		private static readonly Dictionary<string, long?> best = new Dictionary<string, long?>();
 
 		public static ILocalUser localUser { get; } = new LocalUser();
 
 		public static void ReportScore(long score, string board, Action<bool> callback) => Engine.Later(() =>
 		{
-			if (localUser.authenticated && (!best.TryGetValue(board, out var old) || score > old))
+			if (localUser.authenticated && !(best.GetValueOrDefault(board) >= score))
 				best[board] = score;
 			callback(localUser.authenticated);
 		});
 
 		public static void LoadScores(string leaderboardID, Action<IScore[]> callback) => Engine.Later(() =>
-			callback(best.TryGetValue(leaderboardID, out var score) ? new IScore[] { new Score { userID = localUser.id, value = score } } : new IScore[0]));
+		{
+			best.TryAdd(leaderboardID, null);
+			var score = best[leaderboardID];
+			callback(score.HasValue ? new IScore[] { new Score { userID = localUser.id, value = score.Value } } : new IScore[0]);
+		});
 
-		public static void ShowLeaderboardUI() => Debug.Log("[Social] leaderboards:" + string.Concat(best.Select(b => $" {b.Key} {b.Value}")));
+		public static void ShowLeaderboardUI() => Debug.Log("[Social] leaderboards:" + string.Concat(best.Select(b => $" {b.Key} {b.Value?.ToString() ?? "(no score)"}")));
 	}
 }
