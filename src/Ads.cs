@@ -10,14 +10,16 @@ public static class Ads
 {
 	public static void ShowBanner()
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "ShowBanner");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "ShowBanner");
 	}
 
 	public static void HideBanner()
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "HideBanner");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "HideBanner");
 	}
 
 	/// <summary>
@@ -26,8 +28,9 @@ public static class Ads
 	/// </summary>
 	public static void ShowInterstitial(Action onComplete)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "ShowInterstitial");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "ShowInterstitial");
 	}
 
 	/// <summary>
@@ -36,8 +39,9 @@ public static class Ads
 	/// </summary>
 	public static void ForceInterstitial(Action onComplete)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "ForceInterstitial");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "ForceInterstitial");
 	}
 
 	/// <summary>
@@ -51,8 +55,9 @@ public static class Ads
 	/// </summary>
 	public static void ShowRewardedVideo(Action<bool> onComplete)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "ShowRewardedVideo");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "ShowRewardedVideo");
 	}
 
 	public static bool IsRewardedVideoAvailable() => true;
@@ -62,8 +67,9 @@ public static class Ads
 	/// </summary>
 	public static void RegisterBannerCallback(IBannerCallback callback)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "RegisterBannerCallback");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "RegisterBannerCallback");
 	}
 
 	/// <summary>
@@ -71,31 +77,36 @@ public static class Ads
 	/// </summary>
 	public static void UnregisterBannerCallback(IBannerCallback callback)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "UnregisterBannerCallback");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "UnregisterBannerCallback");
 	}
 
 	public static void RegisterInterstitialCallback(IInterstitialCallback callback)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "RegisterInterstitialCallback");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "RegisterInterstitialCallback");
 	}
 
 	public static void UnregisterInterstitialCallback(IInterstitialCallback callback)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "UnregisterInterstitialCallback");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "UnregisterInterstitialCallback");
 	}
 
 	public static void RegisterRewardedVideoCallback(IRewardedVideoCallback callback)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "RegisterRewardedVideoCallback");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "RegisterRewardedVideoCallback");
 	}
 
 	public static void UnregisterRewardedVideoCallback(IRewardedVideoCallback callback)
 	{
-		var activityContext = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		activityContext.Call("unityCallJava", "UnregisterRewardedVideoCallback");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava", "UnregisterRewardedVideoCallback");
 	}
 }

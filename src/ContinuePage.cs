@@ -36,7 +36,9 @@ public class ContinuePage : Page<ContinuePage>, IPointerDownHandler
 	{
 		// Reaches the Android host activity through UnityPlayer.currentActivity and calls its
 		// unityCallJava method with "OnEndRun"; this only works in an Android player build.
-		new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").Call("unityCallJava","OnEndRun");
+		using (var unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+		using (var activityContext = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+			activityContext.Call("unityCallJava","OnEndRun");
 		Deactivate();
 		Abort();
 	}

@@ -1,5 +1,6 @@
 namespace ZalteDor {
   using System.Collections.Generic;
+  using System.Linq;
   using UnityEngine;
 
   public sealed class JuiceGDPR : Essential<JuiceGDPR> {
@@ -91,7 +92,7 @@ namespace ZalteDor {
     public static bool IsConcernedByGDPR() {
       var region = PreciseLocale.GetRegion();
       
-      return GDPR_COUNTRIES.Contains(region) || ( region.Contains("_") && GDPR_COUNTRIES.Contains(region.Split('_')[1]));
+      return GDPR_COUNTRIES.Split('|').Contains(region) || ( region.Contains("_") && GDPR_COUNTRIES.Split('|').Contains(region.Split('_')[1]));
     }
     
     #endregion

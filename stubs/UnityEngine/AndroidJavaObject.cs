@@ -2,7 +2,7 @@
 // the game's Android activity, and each call is printed.
 namespace UnityEngine
 {
-	public class AndroidJavaObject
+	public class AndroidJavaObject : System.IDisposable
 	{
 		private readonly string className;
 
@@ -14,5 +14,10 @@ namespace UnityEngine
 		public T GetStatic<T>(string fieldName) => (T)(object)new AndroidJavaObject(className + "." + fieldName);
 
 		public void Call(string methodName, params object[] args) => Debug.Log($"[Android] {className}.{methodName} {string.Join(" ", args)}");
+
+		// The player releases the Java reference here; the stand-in holds none.
+		public void Dispose()
+		{
+		}
 	}
 }
