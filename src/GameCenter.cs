@@ -5,9 +5,9 @@ using ZalteDor;
 /// </summary>
 public sealed class GameCenter : Essential<GameCenter>
 {
-	public static void SendScore(long score, ILeaderboardScoreCallback authorized)
+	public static void SendScore(long score, ILeaderboardScoreCallback callback)
 	{
-		JuiceGameCenter.SendScore(score, authorized);
+		JuiceGameCenter.SendScore(score, callback);
 	}
 
 	public static void Show()

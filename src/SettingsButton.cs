@@ -6,6 +6,6 @@ public sealed class SettingsButton : SingletonButton<SettingsButton> {
 	/// <summary>
 	/// Settings are hidden during a run and shown again on refresh.
 	/// </summary>
-	protected override void OnStartRun(Run slide) { Hide(); }
+	protected override void OnStartRun(Run run) { Hide(); }
 	protected override void OnRefresh() { Show(); }
 }

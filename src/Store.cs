@@ -11,9 +11,9 @@ public struct ProductDescription
 	public readonly ProductType type;
 	public readonly float priceInUSD;
 
-	public ProductDescription(string name, ProductType type, float priceInUSD)
+	public ProductDescription(string ID, ProductType type, float priceInUSD)
 	{
-		this.ID = name;
+		this.ID = ID;
 		this.type = type;
 		this.priceInUSD = priceInUSD;
 	}

@@ -65,14 +65,14 @@ namespace ZalteDor
 			}
 			else
 			{
-				var cessationNames = System.Enum.GetNames (typeof(Config.Cohort));
+				var cohortNames = System.Enum.GetNames (typeof(Config.Cohort));
 				var randomValue = UnityEngine.Random.value;
 
-				if (randomValue < Config.COHORT_PERCENTAGE * (cessationNames.Length - 1))
+				if (randomValue < Config.COHORT_PERCENTAGE * (cohortNames.Length - 1))
 				{
 					try
 					{
-						cohort = (Config.Cohort)System.Enum.Parse (typeof(Config.Cohort), cessationNames[Mathf.FloorToInt (randomValue / Config.COHORT_PERCENTAGE) + 1]);
+						cohort = (Config.Cohort)System.Enum.Parse (typeof(Config.Cohort), cohortNames[Mathf.FloorToInt (randomValue / Config.COHORT_PERCENTAGE) + 1]);
 					}
 					// ReSharper disable once EmptyGeneralCatchClause
 					catch
