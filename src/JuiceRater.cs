@@ -57,8 +57,8 @@ public sealed class JuiceRater : Essential<JuiceRater> {
   }
   
   protected override void OnRefresh() {
-    if(gameCount >= 15) {
-      if(gameCount == 15 || Neuron.GetCurrentRun().isBest) {
+    if(gameCount >= Config.ASK_FOR_RATING_AFTER_N_GAMES) {
+      if(gameCount == Config.ASK_FOR_RATING_AFTER_N_GAMES || Neuron.GetCurrentRun().isBest) {
         Device.Log("RATER : Showing");
         PaperPlaneTools.RateBox.Instance.Show();
       }

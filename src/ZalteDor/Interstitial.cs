@@ -44,7 +44,7 @@ namespace ZalteDor
 		/// </summary>
 		private static bool CanDisplayInterstitial()
 		{
-			return Time.unscaledTime - lastDisplayTime > 30f || gamesInARow >= 3;
+			return Time.unscaledTime - lastDisplayTime > Config.DELAY_BETWEEN_INTERSTITIALS || gamesInARow >= Config.MAX_GAMES_BETWEEN_INTERSTITIALS;
 		}
 		private static void ResetDisplayConditions()
 		{
