@@ -47,7 +47,7 @@ public sealed class Analytics : Essential<Analytics>
 		cohort = JuiceAnalytics.GetCohort();
 
 		if (cohort == Config.Cohort.None)
-			Device.Log($"Player has no cohort");
+			Device.Log("Player has no cohort");
 		else
 			Device.Log($"Player is in cohort \"{cohort}\"");
 	}

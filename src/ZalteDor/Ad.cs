@@ -74,12 +74,8 @@ namespace ZalteDor
 			isEnabled = false;
 			loaded = false;
 			
-			using (var enumerator = callbacks.GetEnumerator())
-				while (enumerator.MoveNext() == true)
-				{
-					var callback = (I)enumerator.Current;
-					CallOnNotLoaded(callback);
-				}
+			foreach (I callback in callbacks)
+				CallOnNotLoaded(callback);
 		}
 		protected abstract void Load();
 		protected abstract void LoadPlugins();
@@ -106,12 +102,8 @@ namespace ZalteDor
 			{
 				loaded = false;
 
-				using (var enumerator = callbacks.GetEnumerator())
-					while (enumerator.MoveNext() == true)
-					{
-						var callback = (I)enumerator.Current;
-						instance.CallOnNotLoaded(callback);
-					}
+				foreach (I callback in callbacks)
+					instance.CallOnNotLoaded(callback);
 			}
 
 			if (Device.HasInternet())
@@ -162,12 +154,8 @@ namespace ZalteDor
 			Device.Log(typeof(T).Name + " loaded for ad unit " + adUnit);
 			loaded = true;
 			
-			using (var enumerator = callbacks.GetEnumerator())
-				while (enumerator.MoveNext() == true)
-				{
-					var callback = (I)enumerator.Current;
-					instance.CallOnLoaded(callback);
-				}
+			foreach (I callback in callbacks)
+				instance.CallOnLoaded(callback);
 		}
 		/// <summary>
 		/// A failure triggers an immediate refetch; Overflow caps how fast this repeats.

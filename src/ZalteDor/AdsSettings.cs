@@ -87,15 +87,13 @@ namespace ZalteDor
 			provideMode = mode;
 			Data.SaveInt(PROVIDE_MODE_KEY, (int)provideMode);
 
-			using (var enumerator = ads.GetEnumerator())
-				while (enumerator.MoveNext())
-				{
-					var ad = enumerator.Current;
-					if (ad.ShouldWorkForProvideMode(provideMode))
-						ad.Enable();
-					else
-						ad.Disable();
-				}
+			foreach (var ad in ads)
+			{
+				if (ad.ShouldWorkForProvideMode(provideMode))
+					ad.Enable();
+				else
+					ad.Disable();
+			}
 		}
 	}
 }

@@ -10,7 +10,6 @@ namespace ZalteDor
 		/// </summary>
 		private static ShowingState showing;
 
-		public Banner() { }
 		public float GetHeight() { return height; }
 		public override string GetAdUnit() { return AD_UNIT; }
 

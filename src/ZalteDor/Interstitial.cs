@@ -10,7 +10,6 @@ namespace ZalteDor
 		private static float lastDisplayTime;
 		private static int gamesInARow = 0;
 
-		public Interstitial() { }
 		public override string GetAdUnit() { return ADUNIT; }
 
 		protected override void LoadPlugins()

@@ -48,10 +48,8 @@ namespace ZalteDor {
     private int GetIndexOfClick(Vector2 pos) {
       TextGenerator generator = text.cachedTextGenerator;
       for (int i = 0; i < generator.characterCount; i++) {
-        Vector2 charPos;
-        charPos = new Vector2(generator.verts[i * 4].position.x, generator.verts[i * 4].position.y);
-        Vector2 charPos2;
-        charPos2 = new Vector2(generator.verts[i * 4 + 2].position.x, generator.verts[i * 4 + 2].position.y);
+        Vector2 charPos = new Vector2(generator.verts[i * 4].position.x, generator.verts[i * 4].position.y);
+        Vector2 charPos2 = new Vector2(generator.verts[i * 4 + 2].position.x, generator.verts[i * 4 + 2].position.y);
         if (pos.x >= charPos.x && pos.x <= charPos2.x && pos.y <= charPos.y && pos.y >= charPos2.y) {
           return i;
         }
